@@ -96,6 +96,9 @@ namespace FlexQTLDataPrepper
             if (selectedIndex >= 0)
             {
                 _dataPrepper.DataFiles.RemoveAt(selectedIndex);
+                // The list's CurrencyManager outlives the rebind below; refreshed, its position no
+                // longer points past the end.
+                ((CurrencyManager)BindingContext[_dataPrepper.DataFiles]).Refresh();
             }
 
             listBoxDataFiles.DataSource = null;
