@@ -61,16 +61,17 @@ namespace FlexQTLDataPrepper
         #region Public methods
 
         /// <summary>
-        /// The first value for a marker is stored as is. A later differing value is resolved
-        /// through MarkerComparator instead of simply replacing the old one.
+        /// The first value for a marker, or one that follows a stored null, is stored as is. A later
+        /// null is ignored, and a later differing value is resolved through MarkerComparator
+        /// instead of simply replacing the old one.
         /// </summary>
         public void AddMarkerValue(String markerId, MarkerData markerData)
         {
-            if (!_markerValues.ContainsKey(markerId))
+            if (!_markerValues.ContainsKey(markerId) || _markerValues[markerId] == null)
             {
-                _markerValues.Add(markerId, markerData);
+                _markerValues[markerId] = markerData;
             }
-            else if (markerData != _markerValues[markerId] && markerData != _markerValues[markerId])
+            else if (markerData != null && markerData != _markerValues[markerId])
             {
                 // Get the dominant value
                 MarkerData dominantValue = MarkerComparator.GetDominanceValues(_markerValues[markerId], markerData);

@@ -50,14 +50,14 @@ namespace FlexQTLDataPrepper
         }
 
         /// <summary>
-        /// Replaces the individual set but not the property list, so reading a second pedigree with
-        /// the same extra headers throws a duplicate header error.
+        /// Replaces the individual set and the property list, so a second pedigree can be read.
         /// </summary>
         public void ReadPedigreeFile(string filename)
         {
             _log.WriteLog($"Reading pedigree file {filename}");
 
             _individuals = new Dictionary<string, Individual>();
+            _individualProperties = new List<string>();
 
             var lines = File.ReadAllLines(filename);
 
@@ -337,8 +337,8 @@ namespace FlexQTLDataPrepper
                     {
                         var markerValue = fields[fieldIndex].Trim();
 
-                        // A null result for an unrecognized value is logged but still stored, so
-                        // the marker is recorded for that individual.
+                        // A null result for an unrecognized value is logged but still passed on; it
+                        // is stored only where the marker holds no value yet.
                         var markerData = MarkerData.CreateMarkerData(markerValue);
 
                         if (markerData == null)
@@ -392,7 +392,7 @@ namespace FlexQTLDataPrepper
 
                     // Marker ids are left-aligned in a 25-character column; longer ids are not
                     // truncated.
-                    streamWriter.WriteLine($"{markerDescription.MarkerId.PadRight(25, ' ')} {markerDescription.Position}");
+                    streamWriter.WriteLine($"{markerDescription.MarkerId.PadRight(25, ' ')} {markerDescription.Position.ToString(CultureInfo.InvariantCulture)}");
                 }
                 else
                     _log.WriteLog($"- Expected marker description {markerId} not found in marker info");

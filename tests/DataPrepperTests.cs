@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,11 +23,22 @@ namespace FlexQTLDataPrepper.Tests
                     OutputFolder = folder.Path,
                     AddUnknownIndividuals = addUnknownIndividuals
                 };
-                // C1's M1 conflict is resolved by the rule table; P1's M2 pair (A, B) has no rule.
+                // C1's M1 conflict is resolved by the rule table; P1's M2 pair (A, B) has no rule,
+                // so data3 fills it, while C1's unrecognised "A" there keeps "B B".
                 prepper.DataFiles.Add(folder.Write("data1.csv", "ID,P1,C1,X9", "M1,A B,A -,B B", "M2,A A,B B,A B"));
                 prepper.DataFiles.Add(folder.Write("data2.csv", "ID,C1,P1", "M1,A $,A B", "M2,B B,B A"));
+                prepper.DataFiles.Add(folder.Write("data3.csv", "ID,P1,C1", "M2,A B,A"));
 
-                prepper.Go();
+                var culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    prepper.Go();
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
 
                 Assert.True(prepper.OutputAvailable);
                 Assert.Null(prepper.Population);
@@ -34,14 +46,14 @@ namespace FlexQTLDataPrepper.Tests
                 var csv = new List<string>
                 {
                     ";BaseCohort,Individual,Parent1,Parent2,Trait,M1,M2,M3,",
-                    "1,P1,0,0,5,A B ,- -,- -,",
+                    "1,P1,0,0,5,A B ,A B ,- -,",
                     "1,P2,0,0,6,- -,- -,- -,",
                     "1,C1,P1,P2,7,A $ ,B B ,- -,"
                 };
                 var dat = new List<string>
                 {
                     ";BaseCohort Individual Parent1 Parent2 Trait M1 _ M2 _ M3 _",
-                    "1 P1 0 0 5 A B  - - - -",
+                    "1 P1 0 0 5 A B  A B  - -",
                     "1 P2 0 0 6 - - - - - -",
                     "1 C1 P1 P2 7 A $  B B  - -"
                 };
