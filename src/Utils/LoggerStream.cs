@@ -66,9 +66,11 @@ namespace FlexQTLDataPrepper.Utils
             {
                 try
                 {
-                    var streamWriter = new StreamWriter(_baseDir + _logFilename, false);
-                    streamWriter.Write(_stringBuilder.ToString());
-                    streamWriter.Close();
+                    using (var streamWriter = new StreamWriter(_baseDir + _logFilename, false))
+                    {
+                        streamWriter.Write(_stringBuilder.ToString());
+                        streamWriter.Close();
+                    }
                 }
                 catch (Exception)
                 {
@@ -86,7 +88,10 @@ namespace FlexQTLDataPrepper.Utils
 
         public void Reset()
         {
-            _stringBuilder.Clear();
+            lock (padlock)
+            {
+                _stringBuilder.Clear();
+            }
         }
     }
 }
