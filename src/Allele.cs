@@ -65,7 +65,7 @@ namespace FlexQTLDataPrepper
 
         public static bool operator !=(Allele left, Allele right)
         {
-            return !((left == right));
+            return !(left == right);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace FlexQTLDataPrepper
             {
                 if (_markerValues == null)
                 {
-                    _markerValues = new List<Allele>(2);
+                    _markerValues = new List<Allele>(NumberOfAlleles);
                 }
                 return _markerValues;
             }
@@ -36,8 +36,8 @@ namespace FlexQTLDataPrepper
         {
             // Runs of spaces or tabs collapse to single spaces. For example, " A \t B " becomes "A
             // B" and splits into ["A","B"].
-            string characters = Regex.Replace(markerString.Trim(), @"\s+", " ");
-            var parts = characters.Split(' ');
+            string normalizedString = Regex.Replace(markerString.Trim(), @"\s+", " ");
+            var parts = normalizedString.Split(' ');
             // Returns null instead of throwing when the count differs, e.g. "A" or "A B C".
             // Callers must check for null.
             if (parts.Count() != NumberOfAlleles)
@@ -50,11 +50,11 @@ namespace FlexQTLDataPrepper
 
             for (int i = 0; i < NumberOfAlleles; i++)
             {
-                var a = new Allele()
+                var allele = new Allele()
                 {
                     Value = parts[i].Trim()
                 };
-                alleles.Add(a);
+                alleles.Add(allele);
             }
 
             result._markerValues = alleles;
@@ -67,9 +67,9 @@ namespace FlexQTLDataPrepper
         /// </summary>
         public void WriteToOutputStream(StringBuilder stringBuilder)
         {
-            foreach (var c in _markerValues)
+            foreach (var allele in _markerValues)
             {
-                c.WriteToOutputStream(stringBuilder);
+                allele.WriteToOutputStream(stringBuilder);
                 stringBuilder.Append(" ");
             }
         }
@@ -77,9 +77,9 @@ namespace FlexQTLDataPrepper
         public override string ToString()
         {
             var sb = new StringBuilder();
-            foreach (var c in _markerValues)
+            foreach (var allele in _markerValues)
             {
-                c.WriteToOutputStream(sb);
+                allele.WriteToOutputStream(sb);
                 sb.Append(" ");
             }
 
@@ -142,7 +142,7 @@ namespace FlexQTLDataPrepper
 
         public static bool operator !=(MarkerData left, MarkerData right)
         {
-            return !((left == right));
+            return !(left == right);
         }
     }
 }
