@@ -23,21 +23,19 @@ namespace FlexQTLDataPrepper
 
             for (int i = 0; i < first.MarkerValues.Count; i++)
             {
-                Allele firstChar = first.MarkerValues.ElementAt(i);
-                Allele secondChar = second.MarkerValues.ElementAt(i);
+                Allele firstAllele = first.MarkerValues.ElementAt(i);
+                Allele secondAllele = second.MarkerValues.ElementAt(i);
 
-                if (firstChar != secondChar)
+                if (firstAllele != secondAllele)
                 {
                     // Only exact (first, second) pairs listed in the table are matched. A pair
                     // such as "A" with "B" has no entry and aborts the merge.
-                    RewriteRule result =
-                        rewriteRules.FirstOrDefault(rw => rw.firstValue == firstChar.Value && rw.secondValue == secondChar.Value);
+                    RewriteRule rule =
+                        rewriteRules.FirstOrDefault(rw => rw.firstValue == firstAllele.Value && rw.secondValue == secondAllele.Value);
 
-                    if (result != null)
+                    if (rule != null)
                     {
-                        Allele result2 = new Allele(){ Value = result.newValue };
-
-                        dominantValue.MarkerValues.Add(result2);
+                        dominantValue.MarkerValues.Add(new Allele() { Value = rule.newValue });
                     }
                     else
                     {
@@ -49,9 +47,7 @@ namespace FlexQTLDataPrepper
                 {
                     // Equal alleles are copied into new Allele objects, so the result shares no
                     // instances with the inputs.
-                    Allele result2 = new Allele() { Value = first.MarkerValues.ElementAt(i).Value };
-
-                    dominantValue.MarkerValues.Add(result2);
+                    dominantValue.MarkerValues.Add(new Allele() { Value = firstAllele.Value });
                 }
             }
 
