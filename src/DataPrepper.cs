@@ -166,36 +166,36 @@ namespace FlexQTLDataPrepper
         /// </summary>
         public void WriteOutputFiles()
         {
-            String outputFile1 = Path.Combine(OutputFolder, "flexQTL.csv");
-            _log.WriteLog(String.Format("Writing to output file {0}", outputFile1));
+            String csvOutputFile = Path.Combine(OutputFolder, "flexQTL.csv");
+            _log.WriteLog(String.Format("Writing to output file {0}", csvOutputFile));
 
-            using (StreamWriter streamWriter1 = new StreamWriter(outputFile1, false))
+            using (StreamWriter csvStreamWriter = new StreamWriter(csvOutputFile, false))
             {
                 // Column order follows the Markers enumeration. All three files build the list the
                 // same way, so their marker columns line up.
                 List<String> markerIds = Population.Markers.Select(m => m.Value.MarkerId).ToList();
-                Population.WriteToDataFileOutputStream(markerIds, Population.IndividualProperties, true, streamWriter1);
-                streamWriter1.Close();
+                Population.WriteToDataFileOutputStream(markerIds, Population.IndividualProperties, true, csvStreamWriter);
+                csvStreamWriter.Close();
             }
 
-            String outputFile2 = Path.Combine(OutputFolder, "flexQTL.dat");
-            _log.WriteLog(String.Format("Writing to output file {0}", outputFile2));
+            String datOutputFile = Path.Combine(OutputFolder, "flexQTL.dat");
+            _log.WriteLog(String.Format("Writing to output file {0}", datOutputFile));
 
-            using (StreamWriter streamWriter2 = new StreamWriter(outputFile2, false))
+            using (StreamWriter datStreamWriter = new StreamWriter(datOutputFile, false))
             {
                 List<String> markerIds = Population.Markers.Select(m => m.Value.MarkerId).ToList();
-                Population.WriteToDataFileOutputStream(markerIds, Population.IndividualProperties, false, streamWriter2);
-                streamWriter2.Close();
+                Population.WriteToDataFileOutputStream(markerIds, Population.IndividualProperties, false, datStreamWriter);
+                datStreamWriter.Close();
             }
 
-            String outputFile3 = Path.Combine(OutputFolder, "flexQTL.map");
-            _log.WriteLog(String.Format("Writing to output file {0}", outputFile3));
+            String mapOutputFile = Path.Combine(OutputFolder, "flexQTL.map");
+            _log.WriteLog(String.Format("Writing to output file {0}", mapOutputFile));
 
-            using (StreamWriter streamWriter3 = new StreamWriter(outputFile3, false))
+            using (StreamWriter mapStreamWriter = new StreamWriter(mapOutputFile, false))
             {
                 List<String> markerIds = Population.Markers.Select(m => m.Value.MarkerId).ToList();
-                Population.WriteToMapFileOutputStream(markerIds, streamWriter3);
-                streamWriter3.Close();
+                Population.WriteToMapFileOutputStream(markerIds, mapStreamWriter);
+                mapStreamWriter.Close();
             }
         }
 
