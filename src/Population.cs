@@ -161,7 +161,7 @@ namespace FlexQTLDataPrepper
             var currentMarkerGroup = string.Empty;
             // -1 is only a start value; it is replaced by the first marker's position before any
             // comparison.
-            var previousMarkerPosition = (double)-1;
+            var previousMarkerPosition = -1.0;
             for (int index = 1; index < lines.Count(); index++)
             {
                 var fields = lines[index].Split(',');
@@ -260,10 +260,7 @@ namespace FlexQTLDataPrepper
             for (int i = 0; i < headers.Count(); i++)
                 headers[i] = headers[i].Trim().Replace(" ", "_");
 
-
-            // The header was already trimmed and normalized above, so this repeat has no further
-            // effect.
-            if (headers[0].Trim().Replace(" ", "_") != "ID")
+            if (headers[0] != "ID")
             {
                 string message = $"Error: incorrect header format of the data file {filename}. The first header field should be ID.";
                 _log.WriteLog(message);
@@ -285,7 +282,7 @@ namespace FlexQTLDataPrepper
 
                     // Unknown ids are added only when addUnknownIndividuals is set; added ones
                     // have no parents or properties.
-                    if (!_individuals.ContainsKey(headers[index]))
+                    if (!_individuals.ContainsKey(indId))
                     {
                         var warning = $"- Warning: individual {indId} of data file {filename} cannot be found in pedigree population";
 
@@ -343,7 +340,7 @@ namespace FlexQTLDataPrepper
 
                         if (markerData == null)
                         {
-                            _log.WriteLog($"- Warning: wrong value {markerValue} for marker {markerId} of individual {headers[fieldIndex]} on line {lineIndex + 1} in file {filename}");
+                            _log.WriteLog($"- Warning: wrong value {markerValue} for marker {markerId} of individual {individualId} on line {lineIndex + 1} in file {filename}");
                         }
 
                         _individuals[individualId].AddMarkerValue(markerId, markerData);
