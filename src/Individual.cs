@@ -204,8 +204,7 @@ namespace FlexQTLDataPrepper
             {
                 if (_propertyValues.ContainsKey(propertyId))
                 {
-                    String value = _propertyValues[propertyId];
-                    sb.Append(value);
+                    sb.Append(_propertyValues[propertyId]);
                 }
                 else
                 {
@@ -229,8 +228,7 @@ namespace FlexQTLDataPrepper
                 // an absent marker.
                 if (_markerValues.ContainsKey(markerId) && _markerValues[markerId] != null)
                 {
-                    MarkerData markerValues = _markerValues[markerId];
-                    markerValues.WriteToOutputStream(sb);
+                    _markerValues[markerId].WriteToOutputStream(sb);
                 }
                 else
                 {
