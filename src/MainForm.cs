@@ -42,7 +42,7 @@ namespace FlexQTLDataPrepper
                 // A later marker pick never overwrites a folder the user chose.
                 if (string.IsNullOrWhiteSpace(_dataPrepper.OutputFolder))
                 {
-                    _dataPrepper.OutputFolder = Path.Combine(Path.GetDirectoryName(_dataPrepper.MarkerFile));
+                    _dataPrepper.OutputFolder = Path.GetDirectoryName(_dataPrepper.MarkerFile);
                     textBoxOutputDirectory.Text = _dataPrepper.OutputFolder;
                 }
             }
